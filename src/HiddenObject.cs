@@ -17,6 +17,7 @@ namespace SharedClasses
         {
             Rect = rect;
             Name = name;
+            this.pageName = pageName;
             // Icons live under objects/pageName, with the colour variant named by appending
             // "Color" before the extension.
             string iconPath = System.IO.Path.Combine(AppPaths.ObjectFolder, pageName, IconFileName + ".png");

@@ -75,6 +75,7 @@ namespace SharedClasses.Tests
             Assert.Equal(2, bw.Objects.Count);
             Assert.Equal(new Rectangle(1, 2, 3, 4), bw.Objects[0].Rect);
             Assert.Equal("dog", bw.Objects[1].Name);
+            Assert.Equal("testBg", bw.Objects[1].pageName);
             Assert.NotNull(bw.Objects[0].KeyIcon);
             Assert.NotNull(bw.Objects[0].ColorIcon);
             Assert.Null(bw.Objects[1].KeyIcon);
