@@ -10,15 +10,21 @@ namespace SharedClasses.Tests
 {
     public class SharedClassesTests
     {
+        private static Bitmap FilledImage(int width, int height, Color color)
+        {
+            var bmp = new Bitmap(width, height);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(color);
+            }
+            return bmp;
+        }
+
         private static void SaveImage(string path, int width, int height, Color color, ImageFormat format)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            using (var bmp = new Bitmap(width, height))
+            using (var bmp = FilledImage(width, height, color))
             {
-                using (Graphics g = Graphics.FromImage(bmp))
-                {
-                    g.Clear(color);
-                }
                 bmp.Save(path, format);
             }
         }
@@ -97,10 +103,8 @@ namespace SharedClasses.Tests
         [Fact]
         public void RevealObject_CopiesColourInsideRectOnly()
         {
-            var blackWhite = new Bitmap(10, 10);
-            var colour = new Bitmap(10, 10);
-            using (Graphics g = Graphics.FromImage(blackWhite)) g.Clear(Color.White);
-            using (Graphics g = Graphics.FromImage(colour)) g.Clear(Color.Red);
+            var blackWhite = FilledImage(10, 10, Color.White);
+            var colour = FilledImage(10, 10, Color.Red);
             var background = new ImageBackground("testReveal", blackWhite, colour);
 
             background.RevealObject(new HiddenObject(new Rectangle(2, 2, 3, 3), "cat", "testReveal", "testRevealcat"));
